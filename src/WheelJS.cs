@@ -20,7 +20,7 @@ public class WheelJS : MonoBehaviour
         // Casts down from the collider along its up axis, reaching the tyre radius plus suspension
         // travel plus the sus margin; on a hit the visual wheel rests on the contact point.
         if (Physics.Raycast(wCollider.transform.position, -wCollider.transform.up, out hit, wCollider.radius + wCollider.suspensionDistance + sus))
-            position = hit.point + wCollider.transform.up * (wCollider.radius + 0.35F);
+            position = hit.point + wCollider.transform.up * wCollider.radius;
         else
             position = wCollider.transform.position - wCollider.transform.up * (wCollider.suspensionDistance + 0.15F);
         transform.position = position;

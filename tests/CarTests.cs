@@ -21,8 +21,8 @@ public class CarTests
     public void WheelRestsOrHangsAndTurnsWithSteerAndRpm()
     {
         var lines = Run("speed=3\nHorizontal=5\nheight=2\n");
-        Assert.EndsWith("(-0.80, 0.85, 1.30) facing (0.00, 0.00, 1.00)", lines[0]);
-        Assert.EndsWith("steer 30 torque 0 brake 0/0 wheel (-0.80, 0.85, 1.30) facing (0.50, -0.12, 0.86)", lines[1]);
+        Assert.EndsWith("(-0.80, 0.50, 1.30) facing (0.00, 0.00, 1.00)", lines[0]);
+        Assert.EndsWith("steer 30 torque 0 brake 0/0 wheel (-0.80, 0.50, 1.30) facing (0.50, -0.12, 0.86)", lines[1]);
         Assert.EndsWith("(-0.80, 1.55, 1.30) facing (0.49, -0.24, 0.84)", lines[2]);
     }
 
