@@ -32,12 +32,12 @@ public class NewInput : MonoBehaviour
 
         // Squared speed is compared against GEARSPEEDMIN, so the threshold 0.20 means about 0.45
         // units per second.
-        var fwdSpeedX = fwdSpeed * fwdSpeed;
-        var sideSpeedX = sideSpeed * sideSpeed;
+        var fwdSpeedSqr = fwdSpeed * fwdSpeed;
+        var sideSpeedSqr = sideSpeed * sideSpeed;
 
         // Gear is reset to neutral only when the car is nearly still and no throttle or reverse is
         // held.
-        var gearChange = (fwdSpeedX < GEARSPEEDMIN) && (vertical == 0 && backwards == 0);
+        var gearChange = (fwdSpeedSqr < GEARSPEEDMIN) && (vertical == 0 && backwards == 0);
         var accelRelease = ((Car.gearInput >= 0) && vertical == 0) || ((Car.gearInput < 0) && backwards == 0);
         if (gearChange)
         {
@@ -52,14 +52,14 @@ public class NewInput : MonoBehaviour
         // after a brake press clears this flag.
         if (m_bBrakeRelease)
         {
-            if (fwdSpeedX < GEARSPEEDMIN)
+            if (fwdSpeedSqr < GEARSPEEDMIN)
             {
                 if (backwards > 0)
                     Car.gearInput = -1;
                 if (vertical > 0)
                     Car.gearInput = 1;
             }
-            else if (sideSpeedX < GEARSPEEDMIN && angularVelocityMagnitude < GEARSPEEDMIN)
+            else if (sideSpeedSqr < GEARSPEEDMIN && angularVelocityMagnitude < GEARSPEEDMIN)
             {
                 if (fwdSpeed > 0 && Car.gearInput <= 0 && (vertical > 0 || backwards > 0))
                     Car.gearInput = 1;
