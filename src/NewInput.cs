@@ -27,8 +27,8 @@ public class NewInput : MonoBehaviour
         var fwdSpeed = Vector3.Dot(Car.rigidbody.velocity, Car.transform.forward);
         var sideSpeed = Vector3.Dot(Car.rigidbody.velocity, Car.transform.right);
         var angularVelocityMagnitude = Car.rigidbody.angularVelocity.magnitude;
-        var gearMotorInput = default(float);
-        var gearBrakeInput = default(float);
+        float gearMotorInput;
+        float gearBrakeInput;
 
         // Squared speed is compared against GEARSPEEDMIN, so the threshold 0.20 means about 0.45
         // units per second.

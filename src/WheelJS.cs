@@ -15,8 +15,8 @@ public class WheelJS : MonoBehaviour
 
     public virtual void Update()
     {
-        var hit = default(RaycastHit);
-        var position = default(Vector3);
+        RaycastHit hit;
+        Vector3 position;
         // Casts down from the collider along its up axis, reaching the tyre radius plus suspension
         // travel plus the sus margin; on a hit the visual wheel rests on the contact point.
         if (Physics.Raycast(wCollider.transform.position, -wCollider.transform.up, out hit, wCollider.radius + wCollider.suspensionDistance + sus))
